@@ -1,0 +1,1 @@
+<p>Hello from wpresources/Hello.ascx</p>
