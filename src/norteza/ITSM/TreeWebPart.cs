@@ -30,7 +30,7 @@ namespace ITSM.SuperWebPart
         {
             base.CreateChildControls();
            
-            string[] files=Directory.GetFiles(HttpContext.Current.Server.MapPath("../wpresources"));
+            string[] files=Directory.GetFiles(HttpContext.Current.Server.MapPath("/wpresources"));
             FileInfo info;
             for(int i=0;i<files.Length;i++)
             {
