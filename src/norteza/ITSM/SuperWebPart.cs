@@ -110,21 +110,21 @@ namespace ITSM.SuperWebPart
         public override EditorPartCollection CreateEditorParts()
         {
             //新建列表.
-            TreeWebPart selCommandsOptions = new TreeWebPart();
+            TreeWebPart editorPart = new TreeWebPart();
 
             //编写ID和标题.
-            selCommandsOptions.ID = this.ID + "_selectTreeWebpart";
-            selCommandsOptions.Title = "选择用户控件by demouser";
+            editorPart.ID = this.ID + "_selectTreeWebpart";
+            editorPart.Title = "选择用户控件by demouser";
 
 
             //添加自定义的编辑器.
 
             //要显示列表,绑定属性.
-            System.Collections.ArrayList proprtyList = new System.Collections.ArrayList();
-            proprtyList.Add(selCommandsOptions);
+            System.Collections.ArrayList editorParts = new System.Collections.ArrayList();
+            editorParts.Add(editorPart);
 
             //返回自定义的编辑区域.
-            return new EditorPartCollection(proprtyList);
+            return new EditorPartCollection(editorParts);
         }
   }
 }
