@@ -31,13 +31,9 @@ namespace ITSM.SuperWebPart
             base.CreateChildControls();
            
             string[] files=Directory.GetFiles(HttpContext.Current.Server.MapPath("/wpresources"));
-            FileInfo info;
             for(int i=0;i<files.Length;i++)
             {
-               info=new FileInfo(files[i]);
-               
-              
-                ddlTree.Items.Add(info.Name);
+                ddlTree.Items.Add(new FileInfo(files[i]).Name);
 
             }
         
